@@ -48,5 +48,23 @@ namespace Tests
             Assert.Equal(string.Concat(values.Select(v => string.Format("{0,4}", v))), lines[1]);
             Assert.Equal(string.Format("Průměr hodnot v souboru je {0}", values.Sum() / 10.0), lines[^1]);
         }
+
+        [Fact]
+        public void FilesListsOnlyTheFilesDirectlyInTheFolder()
+        {
+            string folder = NewFolder();
+            File.WriteAllBytes(Path.Combine(folder, "a.txt"), new byte[3]);
+            File.WriteAllBytes(Path.Combine(folder, "b.bin"), new byte[1234]);
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            File.WriteAllBytes(Path.Combine(folder, "sub", "c.txt"), new byte[7]);
+            string work = NewFolder();
+
+            var (exitCode, lines) = Run("Files.dll", work, folder);
+
+            Assert.Equal(0, exitCode);
+            Assert.Equal(new[] { string.Format("{0,-40}{1,8}", "a.txt", 3), string.Format("{0,-40}{1,8}", "b.bin", 1234) },
+                lines.Order());
+            Assert.Equal(lines, File.ReadAllLines(Path.Combine(work, "Files.txt")));
+        }
     }
 }

@@ -10,7 +10,7 @@ namespace Files
 
         static void Main(string[] args)
         {
-            DirectoryInfo dir = new DirectoryInfo(dirName);
+            DirectoryInfo dir = new DirectoryInfo(args.Length > 0 ? args[0] : dirName);
             // Only files directly in the folder are listed, not subfolders.
             FileInfo[] files = dir.GetFiles();
             string line;
