@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -10,7 +9,7 @@ namespace Tests
 {
     public class ProgramTests
     {
-        // Starts a built program (dotnet <dll>) in a fresh working folder; returns its exit code and output lines.
+        // Starts a built program (dotnet <dll>) in the given working folder; returns its exit code and output lines.
         static (int ExitCode, string[] Lines) Run(string dll, string workDir, params string[] args)
         {
             var start = new ProcessStartInfo("dotnet")
