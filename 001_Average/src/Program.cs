@@ -48,7 +48,7 @@ namespace Average {
                 }
             }
             //vyhodnocení průměru
-            return secti / 10.0;
+            return (double)secti / number;
         }
         
         static void Main(string[] args) {
@@ -57,7 +57,7 @@ namespace Average {
             CreateFile(fName);
             //vypis hodnot ze souboru
             WriteFile(fName);
-            // The average divides the sum by 10.0, matching the ten values CreateFile writes; for
+            // The average divides the sum by number, the count of values CreateFile writes; for
             // example, a sum of 495 gives 49.5.
             double avarage = CountAverage(fName);
             //vypis 
